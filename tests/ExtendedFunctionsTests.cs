@@ -18,7 +18,7 @@ namespace Tests
         static string DayLog() => Globals.LogFolder + @"\TSELog-" + DateTime.Now.ToString("yyyyMMdd") + ".txt";
 
         // The day's log stays open in Serilog's file sink while it is read.
-        internal static string ReadShared(string path)
+        static string ReadShared(string path)
         {
             using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 return reader.ReadToEnd();
