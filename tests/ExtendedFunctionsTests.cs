@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using ExtendedFunctions;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -65,6 +66,10 @@ namespace Tests
         public void ExecShellReturnsWhatTheProgramPrinted()
         {
             Assert.Equal("hello tse\n", ExtendedFunctions.FileSystem.ExecShell("echo", "hello tse", true, true));
+            // More output than a pipe holds, while waiting for the program to end.
+            var run = Task.Run(() => ExtendedFunctions.FileSystem.ExecShell("seq", "100000", true, true));
+            Assert.True(run.Wait(TimeSpan.FromSeconds(30)));
+            Assert.EndsWith("\n99999\n100000\n", run.Result);
         }
 
         [Fact]
@@ -104,7 +109,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DBloggerLogsARefusedLoginAndAddsNoRow()
+        public void DBloggerLogsARefusedLoginOrInsertAndAddsNoRow()
         {
             long before = TseRows("SELECT id FROM tse");
             int logged = File.Exists(DayLog()) ? ReadShared(DayLog()).Length : 0;
@@ -113,6 +118,12 @@ namespace Tests
 
             Assert.Equal(before, TseRows("SELECT id FROM tse"));
             Assert.Matches(@"\[EROR\] .*Access denied for user 'tourist'", ReadShared(DayLog()).Substring(logged));
+
+            // A database without the tse table: each failed insert gives its connection back to the pool.
+            for (int i = 0; i < 3; i++)
+                DataBase.DBlogger(new InitData { DBUser = DbUser, DBPassword = DbPassword, DBName = "information_schema" }, Enumerable.Repeat("2026-12-13", 12).ToArray());
+            Assert.Matches(@"\[EROR\] .*information_schema", ReadShared(DayLog()).Substring(logged));
+            Assert.Equal(1, TseRows("SELECT ID FROM information_schema.PROCESSLIST WHERE USER = 'tourist' AND DB = 'information_schema'"));
         }
     }
 }

@@ -31,13 +31,17 @@ namespace ExtendedFunctions
 
 			Shell.Start();
 
+			// Even when Waiting is false, ReadToEnd blocks until the program closes its output. It runs
+			// before the wait, so a program that fills the pipe is not left blocked.
+			string Output = Shell.StandardOutput.ReadToEnd();
+
 			if (Waiting)
 			{
 				Shell.WaitForExit();
 			}
 
-			// Even when Waiting is false, ReadToEnd blocks until the program closes its output.
-			return Shell.StandardOutput.ReadToEnd();
+			Shell.Dispose();
+			return Output;
 		}
 
 		/// <summary>
@@ -248,6 +252,8 @@ namespace ExtendedFunctions
 			catch (Exception e)
 			{
                 Globals.tselogger.Error(e.Message);
+                conn.Dispose();
+                cmd.Dispose();
                 return;
 			}
 
@@ -258,6 +264,8 @@ namespace ExtendedFunctions
 			catch (Exception e)
 			{
 				Globals.tselogger.Error(e.Message);
+				conn.Dispose();
+				cmd.Dispose();
                 return;
             }
 			//close Connection

@@ -14,11 +14,12 @@ namespace PeltaRix
         public BaseLogger(string LogDir)
         {
             // BaseName is still null here because properties are assigned after the constructor
-            // runs, so events without the property get a null default key.
+            // runs, so events without the property get a null key and their file takes BaseName
+            // when it is first written.
             Serilog.Log.Logger = new LoggerConfiguration()
               .MinimumLevel.Debug()
               .WriteTo.Map("LogFileName", BaseName, (fileName, wt)
-                  => wt.File($"{LogDir}{fileName}-.txt",
+                  => wt.File($"{LogDir}{fileName ?? BaseName}-.txt",
                       // alle Logausgaben werden in die Logdatei geschrieben 
                       restrictedToMinimumLevel: Serilog.Events.LogEventLevel.Verbose,
                       // Format der Statusmeldung
