@@ -113,15 +113,16 @@ namespace Tests
         {
             long before = TseRows("SELECT id FROM tse");
             int logged = File.Exists(DayLog()) ? ReadShared(DayLog()).Length : 0;
+            string[] tse = Enumerable.Repeat("2026-12-13", 12).ToArray();
 
-            DataBase.DBlogger(new InitData { DBUser = DbUser, DBPassword = "wrong" }, Enumerable.Repeat("2026-12-13", 12).ToArray());
+            DataBase.DBlogger(new InitData { DBUser = DbUser, DBPassword = "wrong" }, tse);
 
             Assert.Equal(before, TseRows("SELECT id FROM tse"));
             Assert.Matches(@"\[EROR\] .*Access denied for user 'tourist'", ReadShared(DayLog()).Substring(logged));
 
             // A database without the tse table: each failed insert gives its connection back to the pool.
             for (int i = 0; i < 3; i++)
-                DataBase.DBlogger(new InitData { DBUser = DbUser, DBPassword = DbPassword, DBName = "information_schema" }, Enumerable.Repeat("2026-12-13", 12).ToArray());
+                DataBase.DBlogger(new InitData { DBUser = DbUser, DBPassword = DbPassword, DBName = "information_schema" }, tse);
             Assert.Matches(@"\[EROR\] .*information_schema", ReadShared(DayLog()).Substring(logged));
             Assert.Equal(1, TseRows("SELECT ID FROM information_schema.PROCESSLIST WHERE USER = 'tourist' AND DB = 'information_schema'"));
         }
