@@ -73,9 +73,8 @@ namespace ExtendedFunctions
                     }
                 }
 			}
-			catch (Exception ed)
+			catch (Exception)
 			{
-				var Message2 = ed.Message;
 			}
 		}
 
@@ -189,20 +188,20 @@ namespace ExtendedFunctions
 		public static string ASCIIString(string WindevString)
 		{
 			Encoding encodingASCII = Encoding.ASCII;
-			Encoding encodingEDel = Encoding.Default;
-			byte[] EDelBytes = encodingEDel.GetBytes(WindevString);
-			for (int i = 0; i < EDelBytes.Length; i++)
+			Encoding encodingDefault = Encoding.Default;
+			byte[] DefaultBytes = encodingDefault.GetBytes(WindevString);
+			for (int i = 0; i < DefaultBytes.Length; i++)
 			{
-				if (EDelBytes[i] == 13)
+				if (DefaultBytes[i] == 13)
 				{
-					EDelBytes[i] = 10;
+					DefaultBytes[i] = 10;
 				}
-				else if (EDelBytes[i] > 127)
+				else if (DefaultBytes[i] > 127)
 				{
-					EDelBytes[i] = 63;
+					DefaultBytes[i] = 63;
 				}
 			}
-			byte[] asciiBytes = Encoding.Convert(encodingEDel, encodingASCII, EDelBytes);
+			byte[] asciiBytes = Encoding.Convert(encodingDefault, encodingASCII, DefaultBytes);
 			char[] asciiChars = new char[encodingASCII.GetCharCount(asciiBytes, 0, asciiBytes.Length)];
 			encodingASCII.GetChars(asciiBytes, 0, asciiBytes.Length, asciiChars, 0);
 			return new string(asciiChars);
