@@ -13,8 +13,8 @@ namespace PeltaRix
         /// </summary>
         public static string getFilePath(string exeFileName)
         {
-            System.Diagnostics.Process MachsProc = System.Diagnostics.Process.GetProcessesByName(exeFileName).First();
-            return MachsProc.MainModule.FileName;
+            System.Diagnostics.Process RunningProcess = System.Diagnostics.Process.GetProcessesByName(exeFileName).First();
+            return RunningProcess.MainModule.FileName;
         }
 
         public static string getVirtualFilePath()
@@ -34,8 +34,7 @@ namespace PeltaRix
         /// </summary>
         public static bool isInProgramFiles(string exeFileName)
         {
-            string tfilename = exeFileName;
-            if (tfilename.Contains(ProgramFilesx86()))
+            if (exeFileName.Contains(ProgramFilesx86()))
             {
                 return true;
             }
